@@ -1,0 +1,22 @@
+using System;
+
+namespace BestHTTP.Logger
+{
+    public interface ILogger
+    {
+        /// <summary>
+        /// Levels rise from All (0) to None (5); each level admits itself and every level above it.
+        /// </summary>
+        Loglevels Level { get; set; }
+        string FormatVerbose { get; set; }
+        string FormatInfo { get; set; }
+        string FormatWarn { get; set; }
+        string FormatErr { get; set; }
+        string FormatEx { get; set; }
+        void Verbose(string division, string verb);
+        void Information(string division, string info);
+        void Warning(string division, string warn);
+        void Error(string division, string err);
+        void Exception(string division, string msg, Exception ex);
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Has no members, so attaching it changes no behaviour.
+/// </summary>
+public class TestSlider : MonoBehaviour
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// BULLET is 0, the default for an unset attack type.
+/// </summary>
+public enum TypeAttackEnemy
+{
+    BULLET, SKILL
+}
