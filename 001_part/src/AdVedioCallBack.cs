@@ -190,7 +190,7 @@ public class AdVedioCallBack : MonoBehaviour
     {
         // The second argument is passed as 0 for every money reward in this class.
         SingletonMono<DataManager>.instance.AddMoney(addCash, 0);
-        DialogManager.Show(DialogIndex.msg, new MsgDialogParam { msg = "You got " + addCash + " cash from video."});
+        DialogManager.Show(DialogIndex.MsgDialog, new MsgDialogParam { msg = "You got " + addCash + " cash from video."});
         SingletonMono<MainUIControl>.instance.playerProfileUI.LoadData();
     }
 
@@ -199,7 +199,7 @@ public class AdVedioCallBack : MonoBehaviour
     {
         Evledex4Unity.Instance.HiddenVideoIcon();
         SingletonMono<DataManager>.instance.AddMoney(victoryCash * 4, 0);
-        DialogManager.Show(DialogIndex.msg, new MsgDialogParam { msg = "You got " + victoryCash*5 + " Total."});
+        DialogManager.Show(DialogIndex.MsgDialog, new MsgDialogParam { msg = "You got " + victoryCash*5 + " Total."});
     }
 
     public bool isCanShowPop=true;

@@ -583,7 +583,7 @@ public class Evledex4Unity
             case "GiftGhostSniperIcon":
                 showGiftGhostSniperIcon();
                 break;
-            case "Add1000CashIcon":
+            case "p1801":
                 showAddCashIcon();
                 break;
             default:
@@ -594,7 +594,7 @@ public class Evledex4Unity
 
     public void showlackCashDialog()
     {
-        DialogIndex index = DialogIndex.MSG;
+        DialogIndex index = DialogIndex.MsgDialog;
         MsgDialogParam param = new MsgDialogParam();
         param.msg = "Watch a video to get 1000 cash";
         param.cb = (() =>
@@ -611,7 +611,7 @@ public class Evledex4Unity
 
     public void showlackGoldDialog()
     {
-        DialogIndex index = DialogIndex.MSG;
+        DialogIndex index = DialogIndex.MsgDialog;
         MsgDialogParam param = new MsgDialogParam();
         param.msg = "Watch a video to get 10 golds";
         param.cb = (() =>

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MainUIControl : SingletonMono<MainUIControl>
+{
+    public PlayerProfileUI playerProfileUI;
+}
