@@ -68,8 +68,7 @@ public static class Program
     /// <summary>The scene object's components, or the class's static Instance/instance.</summary>
     private static object[] Targets(string name)
     {
-        var go = GameObject.Find(name) ?? UnityEngine.Object.FindObjectsOfType(typeof(Transform))
-            .Cast<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name);
+        var go = EngineHost.FindAny(name);
         if (go != null)
         {
             return go.GetComponents<Component>().Cast<object>().Prepend(go).ToArray();
@@ -156,7 +155,7 @@ public static class Program
         }
         if (typeof(UnityEngine.Object).IsAssignableFrom(type))
         {
-            var go = GameObject.Find(text);
+            var go = EngineHost.FindAny(text);
             return type == typeof(GameObject) ? (object)go : go.GetComponent(type);
         }
         return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);

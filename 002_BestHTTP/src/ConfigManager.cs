@@ -8,7 +8,9 @@ using UnityEngine;
 /// </summary>
 public class ConfigManager
 {
-    public static ConfigGunCraf configGunCraf = new ConfigGunCraf();
+    public static ConfigTable<ConfigGunCrafRecord> configGunCraf = new ConfigTable<ConfigGunCrafRecord>("Config/GunCraf");
+    public static ConfigTable<ConfigTowerRecord> configTower = new ConfigTable<ConfigTowerRecord>("Config/Tower");
+    public static ConfigTable<ConfigMissionRecord> configMissionTower = new ConfigTable<ConfigMissionRecord>("Config/MissionTower");
 }
 
 /// <summary>
@@ -39,12 +41,14 @@ public class ConfigTable<T> where T : new()
             records.Add(record);
         }
     }
-}
 
-public class ConfigGunCraf : ConfigTable<ConfigGunCrafRecord>
-{
-    public ConfigGunCraf() : base("Config/GunCraf")
+    /// <summary>
+    /// The record whose id column holds id, or null.
+    /// </summary>
+    public T GetRecord(int id)
     {
+        FieldInfo field = typeof(T).GetField("id");
+        return records.Find(r => (int)field.GetValue(r) == id);
     }
 }
 
@@ -52,4 +56,44 @@ public class ConfigGunCrafRecord
 {
     public int id;
     public int detail_id;
+}
+
+/// <summary>
+/// A tower: its missions in order, written "idMission:reward=number;reward=number|..." where the
+/// reward -1 is cash, -2 gold and any other an item id.
+/// </summary>
+public class ConfigTowerRecord
+{
+    public int id;
+    public string missions;
+
+    public List<DataMissionTower> GetListMission()
+    {
+        List<DataMissionTower> list = new List<DataMissionTower>();
+        foreach (string mission in missions.Split('|'))
+        {
+            string[] parts = mission.Split(':');
+            DataMissionTower data = new DataMissionTower();
+            data.idMission = int.Parse(parts[0]);
+            foreach (string reward in parts[1].Split(';'))
+            {
+                string[] pair = reward.Split('=');
+                data.dicRewards[int.Parse(pair[0])] = int.Parse(pair[1]);
+            }
+            list.Add(data);
+        }
+        return list;
+    }
+}
+
+public class DataMissionTower
+{
+    public int idMission;
+    public Dictionary<int, int> dicRewards = new Dictionary<int, int>();
+}
+
+public class ConfigMissionRecord
+{
+    public int id;
+    public int level_enemy;
 }

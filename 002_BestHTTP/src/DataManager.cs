@@ -15,6 +15,12 @@ public class DataManager : SingletonMono<DataManager>
         playerData.gold += gold;
     }
 
+    public void AddItem(int id, int number)
+    {
+        playerData.items.TryGetValue(id, out int owned);
+        playerData.items[id] = owned + number;
+    }
+
     /// <summary>
     /// A gun is owned once: adding it again changes nothing.
     /// </summary>
@@ -33,4 +39,17 @@ public class PlayerData
     public int money;
     public int gold;
     public List<int> guns = new List<int>();
+    public Dictionary<int, int> items = new Dictionary<int, int>();
+    public TowerData towerData = new TowerData();
+}
+
+/// <summary>
+/// Tower mode progress: a new player is on the first tower, at mission 0, on tower count 1.
+/// </summary>
+[Serializable]
+public class TowerData
+{
+    public int idTower = 1;
+    public int indexMission = 0;
+    public int countTower = 1;
 }

@@ -51,3 +51,9 @@ public class MsgDialogParam : DialogParam
     public string msg;
     public System.Action cb;
 }
+
+public class RewardDialogParam : DialogParam
+{
+    public int rewardid;
+    public int number;
+}

@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class GameManager : SingletonMono<GameManager>
 {
+    public ConfigMissionRecord currentMissionRecord;
+
     void Start()
     {
         Evledex4Unity.Instance.CloseBanner();

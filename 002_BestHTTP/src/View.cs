@@ -16,8 +16,32 @@ public class View : MonoBehaviour
     {
         Setup(lastParams);
     }
+
+    /// <summary>
+    /// Called as the view comes on screen, after Setup.
+    /// </summary>
+    public virtual bool PreWalkIn()
+    {
+        return true;
+    }
+
+    /// <summary>
+    /// Starts leaving the screen; returns the seconds until WalkedOut.
+    /// </summary>
+    public virtual float WalkOut()
+    {
+        return 0f;
+    }
+
+    public virtual void WalkedOut()
+    {
+    }
 }
 
 public class ViewParams
+{
+}
+
+public class TowerViewParam : ViewParams
 {
 }

@@ -80,6 +80,12 @@ namespace UnityEngine
             Engine.javaMessages.Enqueue(message);
         }
 
+        /// <summary>A scene object by name, active or not.</summary>
+        public static GameObject FindAny(string name)
+        {
+            return GameObject.Find(name) ?? System.Linq.Enumerable.FirstOrDefault(Engine.SceneObjects(), go => go.name == name);
+        }
+
         /// <summary>Destroys every scene object not marked DontDestroyOnLoad.</summary>
         public static void NewScene()
         {
