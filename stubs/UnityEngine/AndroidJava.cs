@@ -18,17 +18,6 @@ namespace UnityEngine
             this.instance = instance;
         }
 
-        public AndroidJavaObject(string className, params object[] args)
-        {
-            type = AndroidJavaClass.Resolve(className);
-            instance = Activator.CreateInstance(type, args.Select(Unwrap).ToArray());
-        }
-
-        public void Call(string methodName, params object[] args)
-        {
-            Invoke(methodName, instance, args);
-        }
-
         public T Call<T>(string methodName, params object[] args)
         {
             return (T)Wrap(Invoke(methodName, instance, args), typeof(T));

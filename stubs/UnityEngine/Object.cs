@@ -63,14 +63,6 @@ namespace UnityEngine
             }
         }
 
-        public static void Destroy(Object obj, float t)
-        {
-            if (obj)
-            {
-                Engine.QueueDestroy(obj, t);
-            }
-        }
-
         public static void DestroyImmediate(Object obj)
         {
             if (obj)
@@ -122,11 +114,6 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            return FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)Cloner.Clone(original, null, null, null);
@@ -137,15 +124,6 @@ namespace UnityEngine
             return (T)Cloner.Clone(original, null, position, rotation);
         }
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)Cloner.Clone(original, parent, null, null);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Cloner.Clone(original, null, position, rotation);
-        }
     }
 
     /// <summary>
