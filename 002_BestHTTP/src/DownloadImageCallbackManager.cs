@@ -3,14 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-enum DownloadStatus
-{
-    Succeeded = 1,
-    Failed = 0,
-    Notyet = 2,
-    Downloading = 3
-}
-
 /// <summary>
 /// Caches downloaded textures by URL and makes repeat requests for a URL share one download.
 /// </summary>
