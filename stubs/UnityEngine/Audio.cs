@@ -18,7 +18,7 @@ namespace UnityEngine
 
         public bool isPlaying
         {
-            get { return isActiveAndEnabled && Time.time < playingUntil; }
+            get { return enabled && gameObject.activeInHierarchy && Time.time < playingUntil; }
         }
 
         public void Play()
