@@ -8,7 +8,7 @@ public class PoolsTests : World
 {
     private static AudioSource[] Music()
     {
-        return Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>().Where(s => s.clip.name == "music").ToArray();
+        return Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>().Where(s => s.clip != null && s.clip.name == "music").ToArray();
     }
 
     [Fact]

@@ -25,15 +25,6 @@ public class Receiver : MonoBehaviour
 
 public class WidgetsTests : World
 {
-    // Field initializers run before World's constructor builds the scene.
-    private readonly bool fresh = Fresh();
-
-    static bool Fresh()
-    {
-        GlobalData.cache.Clear();
-        return true;
-    }
-
     static T Get<T>(string name) { return EngineHost.FindAny(name).GetComponent<T>(); }
     static DownloadImageManager Images { get { return DownloadImageManager.instance; } }
     static string Screenshot { get { return "file://" + Utility.GetScreenshotPath(); } }
@@ -224,7 +215,7 @@ public class WidgetsTests : World
         manager.AddEnemyToHub(enemy);
         Assert.Equal(0, manager.offScreenArrow.indicators[enemy]);
         manager.RemoveEnemyToHub(enemy);
-        Assert.Empty(manager.offScreenArrow.indicators);
+        Assert.Equal(new[] { EngineHost.FindAny("Zombie").transform }, manager.offScreenArrow.indicators.Keys);
     }
 
     [Fact]

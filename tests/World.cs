@@ -15,6 +15,7 @@ public abstract class World
     {
         EngineHost.Reset();
         typeof(Evledex4Unity).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        GlobalData.cache.Clear();
         Scene.Build();
         EngineHost.Step();
     }

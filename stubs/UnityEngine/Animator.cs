@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public partial class Animator : Behaviour
     {
-        private readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
+        internal readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
 
         /// <summary>FNV-1a of the name's characters.</summary>
         public static int StringToHash(string name)

@@ -5,7 +5,7 @@ using System;
 namespace UnityEngine
 {
     [Serializable]
-    public struct Color
+    public partial struct Color
     {
         public float r, g, b, a;
 

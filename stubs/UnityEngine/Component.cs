@@ -61,6 +61,11 @@ namespace UnityEngine
             return gameObject.GetComponentsInChildren<T>();
         }
 
+        public T GetComponentInParent<T>()
+        {
+            return gameObject.GetComponentInParent<T>();
+        }
+
         public void SendMessage(string methodName, object value)
         {
             gameObject.SendMessage(methodName, value);

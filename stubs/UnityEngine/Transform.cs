@@ -24,6 +24,16 @@ namespace UnityEngine
             get { return parentValue == null ? this : parentValue.root; }
         }
 
+        public int childCount
+        {
+            get { return children.Count; }
+        }
+
+        public Transform GetChild(int index)
+        {
+            return children[index];
+        }
+
         public void SetParent(Transform p)
         {
             SetParent(p, true);

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class FSM_ZNCreepState : FSMState
+{
+    public ZombieNormalControl Parent;
+}
