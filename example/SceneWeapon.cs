@@ -45,7 +45,7 @@ public static partial class Scene
         weapon.StartWeapon(new X15Gun
         {
             headDamage = 60, bodyDamage = 25, vehicleDamage = 30, coverDamage = 40,
-            accuracy = 80, accuracyViewportDrop = 0.1f, crosshairSize = 64,
+            accuracy = 100, accuracyViewportDrop = 0.1f, crosshairSize = 64,
         });
 
         Target("Cover", new Vector3(4, 1.3f, 12)).AddComponent<CoverObjectOndamage>();
