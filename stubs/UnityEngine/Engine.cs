@@ -193,11 +193,11 @@ namespace UnityEngine
             return list;
         }
 
-        private static void Call(string message, Func<Behaviour, bool> filter = null)
+        private static void Call(string message)
         {
             foreach (var b in Running())
             {
-                if (!b.destroyed && b.enabledValue && b.gameObject.activeInHierarchy && b.started && (filter == null || filter(b)))
+                if (!b.destroyed && b.enabledValue && b.gameObject.activeInHierarchy && b.started)
                 {
                     Messages.Invoke(b, message, null, false);
                 }
@@ -402,7 +402,7 @@ namespace UnityEngine
                     f.SetValue(target, Activator.CreateInstance(type));
                 }
                 else if (depth < 7 && type.IsClass && !typeof(Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type)
-                    && type.IsSerializable && !type.IsAbstract && !type.IsGenericType)
+                    && type.IsDefined(typeof(SerializableAttribute), false) && !type.IsAbstract && !type.IsGenericType)
                 {
                     var value = Activator.CreateInstance(type, true);
                     ApplyDefaults(value, depth + 1);

@@ -209,7 +209,7 @@ namespace UnityEngine
             {
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || f.IsNotSerialized || f.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute)))
+                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || f.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute)))
                     {
                         continue;
                     }
@@ -262,7 +262,7 @@ namespace UnityEngine
                 }
                 return nl;
             }
-            if (!type.IsValueType && type.IsSerializable && !type.IsGenericType)
+            if (!type.IsValueType && type.IsDefined(typeof(SerializableAttribute), false) && !type.IsGenericType)
             {
                 var copy = Activator.CreateInstance(type, true);
                 foreach (var f in SerializedFields(type))
