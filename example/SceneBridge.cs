@@ -8,6 +8,8 @@ public static partial class Scene
     {
         new GameObject("GameManager").AddComponent<GameManager>();
         new GameObject("DataManager").AddComponent<DataManager>();
+        new GameObject("AdsManager").AddComponent<AdsManager>();
+        new GameObject("UnityAdsManager").AddComponent<UnityAdsManager>();
 
         var profile = new GameObject("PlayerProfileUI").AddComponent<PlayerProfileUI>();
         profile.textMoney = Child<Text>(profile.transform, "TextMoney");

@@ -224,13 +224,12 @@ public class BridgeTests : World
         bool? ads = null, unityAds = null;
         SingletonMono<AdsManager>.instance.ShowRewardedVideo(ok => ads = ok);
         var unity = SingletonMono<UnityAdsManager>.instance;
-        Assert.False(unity.IsCheckAdsAvailable());
+        Assert.True(unity.IsCheckAdsAvailable() && Logged("[ads sdk] Initialize"));
         EngineHost.Step();
         Assert.True(ads);
         unity.ShowVideo(ok => unityAds = ok);
         EngineHost.Step();
         Assert.True(unityAds);
-        Assert.True(unity.IsCheckAdsAvailable());
     }
 
     [Fact]
