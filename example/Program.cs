@@ -171,33 +171,48 @@ public static class Program
             {
                 continue;
             }
+            if (value != null)
+            {
+                Set(target, parts, 0, value);
+                return null;
+            }
             object current = target;
-            for (int i = 0; i < parts.Length - 1; i++)
+            foreach (var part in parts)
             {
-                current = Get(current, parts[i]);
+                current = Get(current, part);
             }
-            string last = parts[parts.Length - 1];
-            if (value == null)
-            {
-                return Get(current, last);
-            }
-            var member = Find(current, last);
-            if (member is FieldInfo f)
-            {
-                f.SetValue(f.IsStatic ? null : current, Convert(value, f.FieldType));
-            }
-            else
-            {
-                var p = (PropertyInfo)member;
-                p.SetValue(current, Convert(value, p.PropertyType));
-            }
-            if (current.GetType().IsValueType && parts.Length > 1)
-            {
-                Member(name, string.Join(".", parts.Take(parts.Length - 1)), Show(current).Trim('(', ')').Replace(" ", ""));
-            }
-            return null;
+            return current;
         }
         throw new ArgumentException(name + " has no member " + parts[0]);
+    }
+
+    /// <summary>Sets the member at parts[i..]; a struct met on the way is written back to its owner.</summary>
+    private static void Set(object target, string[] parts, int i, string value)
+    {
+        var member = Find(target, parts[i]);
+        object next;
+        if (i == parts.Length - 1)
+        {
+            next = Convert(value, member is FieldInfo f ? f.FieldType : ((PropertyInfo)member).PropertyType);
+        }
+        else
+        {
+            next = Get(target, parts[i]);
+            Set(next, parts, i + 1, value);
+            if (!next.GetType().IsValueType)
+            {
+                return;
+            }
+        }
+        object instance = target is Type ? null : target;
+        if (member is FieldInfo field)
+        {
+            field.SetValue(instance, next);
+        }
+        else
+        {
+            ((PropertyInfo)member).SetValue(instance, next);
+        }
     }
 
     private static MemberInfo Find(object target, string member)
