@@ -73,9 +73,13 @@ namespace DG.Tweening
             }
             elapsed += dt;
             float t = duration <= 0 ? 1 : Mathf.Clamp01(elapsed / duration);
+            if (t >= 1 - 1e-4f)
+            {
+                t = 1;
+            }
             apply(ease == Ease.Linear ? t : t * (2 - t));
             onUpdate?.Invoke();
-            if (t >= 1 - 1e-4f)
+            if (t == 1)
             {
                 killed = true;
                 onComplete?.Invoke();
@@ -131,7 +135,7 @@ namespace DG.Tweening
                 {
                     start = getter();
                 }
-                setter(start + (endValue - start) * p);
+                setter(p < 1 ? start + (endValue - start) * p : endValue);
             }, duration);
         }
     }
@@ -149,7 +153,7 @@ namespace DG.Tweening
                     start = target.localPosition;
                     begun = true;
                 }
-                target.localPosition = start + (endValue - start) * p;
+                target.localPosition = p < 1 ? start + (endValue - start) * p : endValue;
             }, 1f, duration);
         }
     }
