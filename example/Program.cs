@@ -3,6 +3,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Reflection;
 using UnityEngine;
 
@@ -118,7 +119,8 @@ public static class Program
         {
             if (i >= args.Length)
             {
-                values[i] = ps[i].HasDefaultValue ? ps[i].DefaultValue : null;
+                values[i] = ps[i].HasDefaultValue ? ps[i].DefaultValue
+                    : typeof(Delegate).IsAssignableFrom(ps[i].ParameterType) ? Printer(ps[i]) : null;
                 continue;
             }
             try
@@ -147,6 +149,16 @@ public static class Program
         {
             return bool.Parse(text);
         }
+        if (type.IsArray)
+        {
+            var items = text.Split(',');
+            var array = Array.CreateInstance(type.GetElementType(), items.Length);
+            for (int i = 0; i < items.Length; i++)
+            {
+                array.SetValue(Convert(items[i], type.GetElementType()), i);
+            }
+            return array;
+        }
         if (type == typeof(Vector3) || type == typeof(Vector2))
         {
             var n = text.Split(',').Select(Number).ToArray();
@@ -159,6 +171,21 @@ public static class Program
             return type == typeof(GameObject) ? (object)go : go.GetComponent(type);
         }
         return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>A delegate for a left-out callback parameter: prints its name and arguments.</summary>
+    private static Delegate Printer(ParameterInfo p)
+    {
+        var invoke = p.ParameterType.GetMethod("Invoke");
+        var args = invoke.GetParameters().Select(a => Expression.Parameter(a.ParameterType, a.Name)).ToArray();
+        var print = Expression.Call(typeof(Program).GetMethod(nameof(PrintCall), BindingFlags.NonPublic | BindingFlags.Static),
+            Expression.Constant(p.Name), Expression.NewArrayInit(typeof(object), args.Select(a => Expression.Convert(a, typeof(object)))));
+        return Expression.Lambda(p.ParameterType, Expression.Block(print, Expression.Default(invoke.ReturnType)), args).Compile();
+    }
+
+    private static void PrintCall(string name, object[] args)
+    {
+        Console.WriteLine(name + "(" + string.Join(", ", args.Select(Show)) + ")");
     }
 
     /// <summary>Reads a dotted member path; with a value, sets its last member.</summary>
