@@ -51,6 +51,7 @@ public static partial class Scene
         new GameObject("HighlightNearestFace").AddComponent<HighlightNearestFace>();
 
         new GameObject("!EventSystem").AddComponent<GlobalData>();
+        new GameObject("GameData").AddComponent<GlobalData>();
         new GameObject("FirstSingleton").AddComponent<SceneSingleton>();
         new GameObject("SecondSingleton").AddComponent<SceneSingleton>();
     }

@@ -29,6 +29,11 @@ public static partial class Scene
             }
             BodyPart(model.transform.Find("Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1"), 0.4f, false, TypeBodyHit.UP);
             BodyPart(bone.parent, 0.2f, true, TypeBodyHit.HEAD);
+            // A shield the zombie carries low: an enemy object, which takes vehicle damage.
+            var shield = Child<Transform>(model.transform, "Shield");
+            shield.localPosition = new Vector3(0, 0.4f, 0);
+            BodyPart(shield, 0.3f, false, TypeBodyHit.NORMAL);
+            shield.gameObject.tag = "EnemyObject";
             return model;
         });
 
@@ -47,12 +52,11 @@ public static partial class Scene
             zombie.nameModel = "Zombie";
             zombie.numberModel = 1;
             zombie.isCreateHatNoel = true;
-            zombie.speedOverObstacles = 0.5f;
             zombie.pauseEndOver = true;
             return go;
         });
 
-        SingletonMono<GameManager>.instance.currentMissionRecord = ConfigManager.configMissionTower.GetRecord(1);
+        SingletonMono<GameManager>.instance.currentMissionRecord = ConfigManager.configMissionTower.GetRecord(3);
         var wave = new ConfigZombieWaveRecord { Path_Name = "PathZombie", lsPathEnds = new List<string> { "PathNav" } };
         wave.lsEvents.Add(new EventNodeZombie { indexNode_Start = 2, indexNode_Middle = 3, indexNode_End = 4, typeActionNodeZombie = TypeActionNodeZombie.CLIMB });
         var record = new ConfigZombiesRecord { id = 1, hp = 100, hp_up = 20, damage = 10 };

@@ -1,4 +1,3 @@
-using System.Linq;
 using PathologicalGames;
 using UnityEngine;
 using Xunit;
@@ -37,14 +36,14 @@ public class WeaponTests : World
         Fire(new Vector3(0, 1.3f, 30));
         var bullet = Bullet;
         EngineHost.Run(0.3f);
-        Assert.Equal(75, Zombie.currentHP);
+        Assert.Equal(115, Zombie.currentHP);
         Assert.True(Logged("spawns IMPACT_ENEMY(Clone)"));
         Assert.False(bullet.gameObject.activeSelf);
         Assert.False(MissionLog.instance.isShotMiss);
         Fire(new Vector3(0, 1.8f, 30));
         Assert.Same(bullet, Bullet);
         EngineHost.Run(0.3f);
-        Assert.Equal(15, Zombie.currentHP);
+        Assert.Equal(55, Zombie.currentHP);
         EngineHost.Run(3);
         Assert.Equal(2, CountLogged("despawns Bullet(Clone)"));
         Assert.False(MissionLog.instance.isShotMiss);
@@ -53,10 +52,9 @@ public class WeaponTests : World
     [Fact]
     public void EnemyObjectTakesVehicleDamage()
     {
-        Zombie.GetComponentsInChildren<EnemyOnDamage>().First(p => !p.isHead).gameObject.tag = "EnemyObject";
-        Fire(new Vector3(0, 1.3f, 30));
+        Fire(new Vector3(0, 0.4f, 30));
         EngineHost.Run(0.3f);
-        Assert.Equal(70, Zombie.currentHP);
+        Assert.Equal(110, Zombie.currentHP);
         Assert.True(Logged("spawns IMPACT_ENEMY_OBJECT(Clone)"));
     }
 
@@ -82,7 +80,7 @@ public class WeaponTests : World
         EngineHost.Run(0.2f);
         Assert.True(Logged("spawns IMPACT_DIRT(Clone)"));
         Assert.True(MissionLog.instance.isShotMiss);
-        Assert.Equal(100, Zombie.currentHP);
+        Assert.Equal(140, Zombie.currentHP);
     }
 
     [Fact]
@@ -94,7 +92,7 @@ public class WeaponTests : World
         friend.AddComponent<SphereCollider>();
         Fire(new Vector3(0, 1.3f, 30));
         EngineHost.Run(0.4f);
-        Assert.Equal(75, Zombie.currentHP);
+        Assert.Equal(115, Zombie.currentHP);
     }
 
     [Fact]

@@ -26,7 +26,7 @@ public class ZombieTests : World
     [Fact]
     public void ZombieWalksItsPathCrossesTheObstacleThenTakesTheNavPath()
     {
-        Assert.Equal(100, Zombie.currentHP);
+        Assert.Equal(140, Zombie.currentHP);
         Assert.Contains(Zombie.transform, SingletonMono<IndicatorManager>.instance.offScreenArrow.indicators.Keys);
         Assert.IsType<FSM_ZNStartState>(Zombie.CurrentState);
         Assert.True(Anim.GetBool("IsMove"));
@@ -35,11 +35,13 @@ public class ZombieTests : World
         Assert.True(Anim.GetBool("Over"));
         Assert.False(Zombie.shadowObject.gameObject.activeSelf);
         EngineHost.Run(0.8f);
-        Assert.Equal(0.5f, Zombie.spMove.speed, 2);
-        EngineHost.Run(1.5f);
+        Assert.Equal(0f, Zombie.spMove.speed);
+        Assert.Equal(24.8f, Zombie.transform.position.z, 1);
+        Zombie.EndAnimationTransform();
+        EngineHost.Run(0.5f);
         Assert.Equal(24f, Zombie.transform.position.z, 1);
-        Assert.Equal(0f, Zombie.spMove.speed, 2);
-        EngineHost.Run(0.3f);
+        Assert.IsType<FSM_ZNOverObjectState>(Zombie.CurrentState);
+        EngineHost.Run(0.4f);
         Assert.IsType<FSM_ZNMoveState>(Zombie.CurrentState);
         Assert.True(Anim.GetBool("IsEndOver") && Zombie.shadowObject.gameObject.activeSelf);
         Assert.False(Anim.GetBool("Over"));
@@ -60,7 +62,7 @@ public class ZombieTests : World
         EngineHost.Run(1);
         float z = Zombie.transform.position.z;
         Hit(false, 25);
-        Assert.Equal(75, Zombie.currentHP);
+        Assert.Equal(115, Zombie.currentHP);
         Assert.IsType<FSM_ZNHitState>(Zombie.CurrentState);
         Assert.Equal(2, Anim.GetInteger("Hit"));
         EngineHost.Run(1);
@@ -75,7 +77,7 @@ public class ZombieTests : World
 
         var zombie = Zombie;
         var skin = zombie.GetComponentInChildren<Renderer>().material;
-        Hit(true, 45);
+        Hit(true, 85);
         Hit(false, 10);
         Assert.Equal(1, killed);
         Assert.IsType<FSM_ZNDeadState>(zombie.CurrentState);
@@ -96,7 +98,7 @@ public class ZombieTests : World
     {
         EngineHost.Run(2.2f);
         Hit(false, 25);
-        Assert.Equal(75, Zombie.currentHP);
+        Assert.Equal(115, Zombie.currentHP);
         Assert.IsType<FSM_ZNOverObjectState>(Zombie.CurrentState);
     }
 
@@ -114,7 +116,9 @@ public class ZombieTests : World
     public void WithoutAPathChangeTheZombieAttacksAtThePathsEnd()
     {
         Zombie.isNoneChangePath = true;
-        EngineHost.Run(12);
+        EngineHost.Run(3);
+        Zombie.EndAnimationTransform();
+        EngineHost.Run(9);
         Assert.IsType<FSM_ZNAttackState>(Zombie.CurrentState);
         Assert.Equal(12f, Zombie.transform.position.z, 1);
         Assert.False(Zombie.naMove.enabled);
@@ -128,17 +132,11 @@ public class ZombieTests : World
         GameConfig.rateCreatehatNoel = 0.1f;
         Assert.True(zombie.isHasHat);
         Assert.True(zombie.transform.Find("Model/Zombie_1(Clone)/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Spine2/Bip001 Neck/Bip001 Head/noel_hat").gameObject.activeSelf);
-        zombie.OnApplyForceExploseRagdoll(zombie.transform.position, 3, 500, 1, 100);
+        zombie.OnApplyForceExploseRagdoll(zombie.transform.position, 3, 500, 1, 140);
         Assert.Equal(1, DataMissionManager.instance.numberhat);
         Assert.IsType<FSM_ZNDeadState>(zombie.CurrentState);
         Assert.True(zombie.GetComponentInChildren<EnemyOnDamage>().GetComponent<Rigidbody>().velocity.y > 0);
         Assert.True(Part(false).GetComponent<Rigidbody>().isKinematic);
     }
 
-    [Fact]
-    public void HealthGrowsWithTheMissionsEnemyLevel()
-    {
-        SingletonMono<GameManager>.instance.currentMissionRecord = ConfigManager.configMissionTower.GetRecord(3);
-        Assert.Equal(140, Spawn(Zombie.configIngame).currentHP);
-    }
 }

@@ -19,4 +19,12 @@ public class FSM_ZNOverObjectState : FSMState
         Parent.dataBiding.Over = false;
         Parent.dataBiding.EndOver = true;
     }
+
+    /// <summary>
+    /// The crossing animation has ended: walks on along the spline to the obstacle's end node.
+    /// </summary>
+    public override void EndAnimationTransform()
+    {
+        Parent.spMove.ChangeSpeed(Parent.speedMove);
+    }
 }
