@@ -8,7 +8,6 @@ namespace DG.Tweening
 {
     public enum Ease
     {
-        OutQuad,
         Linear,
     }
 
@@ -18,7 +17,6 @@ namespace DG.Tweening
         private readonly float duration;
         private float delay;
         private float elapsed;
-        private Ease ease = Ease.OutQuad;
         private Action onUpdate;
         private Action onComplete;
         internal bool killed;
@@ -44,7 +42,6 @@ namespace DG.Tweening
 
         public Tweener SetEase(Ease ease)
         {
-            this.ease = ease;
             return this;
         }
 
@@ -77,7 +74,7 @@ namespace DG.Tweening
             {
                 t = 1;
             }
-            apply(ease == Ease.Linear ? t : t * (2 - t));
+            apply(t);
             onUpdate?.Invoke();
             if (t == 1)
             {
@@ -91,19 +88,13 @@ namespace DG.Tweening
 
     public static class TweenExtensions
     {
-        /// <summary>Stops the tween; complete runs its end and OnComplete first. A null tween is ignored.</summary>
+        /// <summary>Stops the tween. A null tween is ignored.</summary>
         public static void Kill(this Tweener t, bool complete = false)
         {
-            if (t == null || t.killed)
+            if (t != null)
             {
-                return;
+                t.killed = true;
             }
-            if (complete)
-            {
-                t.SetDelay(0);
-                t.Advance(float.MaxValue);
-            }
-            t.killed = true;
         }
     }
 

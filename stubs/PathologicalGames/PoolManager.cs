@@ -76,11 +76,6 @@ namespace PathologicalGames
             return Spawn(prefab.transform, pos, rot).GetComponent<AudioSource>();
         }
 
-        public ParticleSystem Spawn(ParticleSystem prefab)
-        {
-            return Spawn(prefab.transform).GetComponent<ParticleSystem>();
-        }
-
         public ParticleSystem Spawn(ParticleSystem prefab, Vector3 pos, Quaternion rot)
         {
             return Spawn(prefab.transform, pos, rot).GetComponent<ParticleSystem>();

@@ -34,7 +34,6 @@ namespace SWS
         public List<UnityEvent> events = new List<UnityEvent>();
         private int next = -1;
         private bool paused;
-        private float resumeAt;
 
         /// <summary>Starts at the path's first waypoint, with a new event for each waypoint.</summary>
         public void SetPath(PathManager path)
@@ -56,11 +55,10 @@ namespace SWS
             speed = value;
         }
 
-        /// <summary>Stops; with seconds above 0 it walks on by itself after them.</summary>
+        /// <summary>Stops until Resume.</summary>
         public void Pause(float seconds = 0)
         {
             paused = true;
-            resumeAt = seconds > 0 ? Time.time + seconds : float.MaxValue;
         }
 
         public void Resume()
@@ -70,10 +68,6 @@ namespace SWS
 
         void Update()
         {
-            if (paused && Time.time >= resumeAt)
-            {
-                paused = false;
-            }
             float step = speed * Time.deltaTime;
             while (!paused && next >= 0 && next < waypoints.Length)
             {

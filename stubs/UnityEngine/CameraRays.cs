@@ -1,5 +1,5 @@
-// Stand-in for the game engine's perspective camera rays and the colours and image tint the HUD
-// uses. Not the engine; plain C# for this project.
+// Stand-in for the game engine's perspective camera rays.
+// Not the engine; plain C# for this project.
 namespace UnityEngine
 {
     public partial class Camera
@@ -19,18 +19,5 @@ namespace UnityEngine
             Vector3 near = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
             return new Ray(near, near - transform.position);
         }
-    }
-
-    public partial struct Color
-    {
-        public static Color red { get { return new Color(1, 0, 0, 1); } }
-    }
-}
-
-namespace UnityEngine.UI
-{
-    public partial class Image
-    {
-        public Color color = Color.white;
     }
 }

@@ -66,11 +66,6 @@ namespace UnityEngine
             return gameObject.GetComponentInParent<T>();
         }
 
-        public void SendMessage(string methodName, object value)
-        {
-            gameObject.SendMessage(methodName, value);
-        }
-
         /// <summary>Engine work of a built-in component after each FixedUpdate (physics).</summary>
         internal virtual void EngineFixedStep()
         {
@@ -89,27 +84,15 @@ namespace UnityEngine
         public bool enabled
         {
             get { return enabledValue; }
-            set
-            {
-                if (enabledValue == value)
-                {
-                    return;
-                }
-                enabledValue = value;
-                if (awoken && gameObject.activeInHierarchy)
-                {
-                    Messages.Invoke(this, value ? "OnEnable" : "OnDisable", null, false);
-                }
-            }
+            set { enabledValue = value; }
         }
 
     }
 
     public class Coroutine : YieldInstruction
     {
-        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal readonly string methodName;
         internal readonly IEnumerator routine;
+        internal readonly string methodName;
         internal object waitFor;
         internal float resumeAt;
         internal bool done;
@@ -118,7 +101,6 @@ namespace UnityEngine
         {
             this.routine = routine;
             this.methodName = methodName;
-            stack.Push(routine);
         }
     }
 

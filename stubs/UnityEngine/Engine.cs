@@ -1,4 +1,4 @@
-// Stand-in for the game engine's player loop: the scene's objects, Awake/OnEnable/Start/updates,
+// Stand-in for the game engine's player loop: the scene's objects, Awake/Start/updates,
 // coroutines, messages, the serializer's field defaults and end-of-frame destroys.
 // Not the engine; plain C# for this project.
 using System;
@@ -47,7 +47,7 @@ namespace UnityEngine
             Resetting?.Invoke();
         }
 
-        /// <summary>Awake then OnEnable for every component of an active tree not awoken yet.</summary>
+        /// <summary>Awake for every component of an active tree not awoken yet.</summary>
         internal static void AwakeTree(GameObject root)
         {
             if (root.isPrefab || !root.activeInHierarchy)
@@ -85,10 +85,6 @@ namespace UnityEngine
                 c.awoken = true;
                 Messages.Invoke(c, "Awake", null, false);
             }
-            if (c is Behaviour b && b.enabledValue && !c.destroyed && c.gameObject.activeInHierarchy)
-            {
-                Messages.Invoke(c, "OnEnable", null, false);
-            }
         }
 
         internal static void DisableTree(GameObject root)
@@ -104,10 +100,6 @@ namespace UnityEngine
                 if (c is MonoBehaviour mb)
                 {
                     mb.StopAllCoroutines();
-                }
-                if (c is Behaviour b && b.enabledValue && c.awoken)
-                {
-                    Messages.Invoke(c, "OnDisable", null, false);
                 }
             }
         }
@@ -144,28 +136,6 @@ namespace UnityEngine
                 go.transform.SetParent(null, false);
                 go.destroyed = true;
                 objects.Remove(go);
-            }
-            else if (obj is Component c)
-            {
-                if (c is Transform)
-                {
-                    DestroyNow(c.gameObject);
-                    return;
-                }
-                if (c is MonoBehaviour mb)
-                {
-                    mb.StopAllCoroutines();
-                }
-                if (c is Behaviour b && b.enabledValue && c.awoken && c.gameObject.activeInHierarchy)
-                {
-                    Messages.Invoke(c, "OnDisable", null, false);
-                }
-                if (c.awoken)
-                {
-                    Messages.Invoke(c, "OnDestroy", null, false);
-                }
-                c.destroyed = true;
-                c.gameObject.components.Remove(c);
             }
             else
             {
@@ -268,36 +238,23 @@ namespace UnityEngine
                 return;
             }
             co.waitFor = null;
-            while (co.stack.Count > 0 && !co.done)
+            bool more;
+            try
             {
-                var top = co.stack.Peek();
-                bool more;
-                try
-                {
-                    more = top.MoveNext();
-                }
-                catch (Exception e)
-                {
-                    Debug.LogException(e);
-                    more = false;
-                    co.stack.Clear();
-                    break;
-                }
-                if (co.done)
-                {
-                    return;
-                }
-                if (!more)
-                {
-                    co.stack.Pop();
-                    continue;
-                }
-                var y = top.Current;
-                if (y is IEnumerator nested)
-                {
-                    co.stack.Push(nested);
-                    continue;
-                }
+                more = co.routine.MoveNext();
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+                more = false;
+            }
+            if (co.done)
+            {
+                return;
+            }
+            if (more)
+            {
+                var y = co.routine.Current;
                 co.waitFor = y ?? co;
                 if (y is WaitForSeconds w)
                 {
@@ -317,8 +274,6 @@ namespace UnityEngine
                     return true;
                 case WaitForSeconds _:
                     return Time.time + 1e-4f >= co.resumeAt;
-                case Coroutine other when other != co:
-                    return other.done;
                 case CustomYieldInstruction custom:
                     return !custom.keepWaiting;
                 default:

@@ -27,7 +27,6 @@ namespace UnityEngine
             Time.deltaTime = Time.fixedDeltaTime;
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += Time.deltaTime;
-            Time.frameCount++;
             Input.touches.Clear();
             Input.touches.AddRange(pendingTouches);
             pendingTouches.Clear();
@@ -48,7 +47,7 @@ namespace UnityEngine
         /// <summary>One touch (phase Began) at screen pixel x,y in the next frame.</summary>
         public static void Touch(float x, float y)
         {
-            pendingTouches.Add(new Touch { fingerId = 0, position = new Vector2(x, y), phase = TouchPhase.Began });
+            pendingTouches.Add(new Touch { position = new Vector2(x, y), phase = TouchPhase.Began });
         }
 
         public static void SetScreen(int width, int height)
@@ -108,7 +107,6 @@ namespace UnityEngine
             Input.touches.Clear();
             Time.time = 0;
             Time.realtimeSinceStartup = 0;
-            Time.frameCount = 0;
             Time.fixedDeltaTime = 0.02f;
             Random.InitState(1);
             Log.Clear();

@@ -21,7 +21,6 @@ namespace UnityEngine
         private Transform transformValue;
 
         public string tag = "Untagged";
-        public int layer;
 
         public GameObject() : this("New Game Object")
         {
@@ -106,12 +105,9 @@ namespace UnityEngine
         {
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (var t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                if (GetComponent(req.m_Type0) == null)
                 {
-                    if (t != null && GetComponent(t) == null)
-                    {
-                        AddComponent(t);
-                    }
+                    AddComponent(req.m_Type0);
                 }
             }
             if (typeof(Transform).IsAssignableFrom(type))
@@ -232,48 +228,10 @@ namespace UnityEngine
             }
         }
 
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            bool received = false;
-            foreach (var c in GetComponentsInChildren<MonoBehaviour>())
-            {
-                received |= Messages.Invoke(c, methodName, parameter, parameter != null);
-            }
-            if (!received && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-            }
-        }
-
-        /// <summary>Finds an active scene object by name, or by path "a/b/c".</summary>
+        /// <summary>Finds an active scene object by name.</summary>
         public static GameObject Find(string name)
         {
-            var parts = name.TrimStart('/').Split('/');
-            foreach (var go in Engine.SceneObjects())
-            {
-                if (go.transform.parent == null && go.activeInHierarchy && go.name == parts[0])
-                {
-                    if (parts.Length == 1)
-                    {
-                        return go;
-                    }
-                    var t = go.transform.Find(string.Join("/", parts.Skip(1)));
-                    if (t != null && t.gameObject.activeInHierarchy)
-                    {
-                        return t.gameObject;
-                    }
-                }
-            }
-            if (parts.Length == 1)
-            {
-                return Engine.SceneObjects().FirstOrDefault(go => go.activeInHierarchy && go.name == name);
-            }
-            return null;
+            return Engine.SceneObjects().FirstOrDefault(go => go.activeInHierarchy && go.name == name);
         }
 
         public static GameObject FindWithTag(string tag)

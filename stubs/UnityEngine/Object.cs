@@ -175,7 +175,6 @@ namespace UnityEngine
             var go = new GameObject(src.name, src.transform.GetType() == typeof(Transform) ? null : src.transform.GetType(), true);
             go.activeSelfValue = src.activeSelf;
             go.tag = src.tag;
-            go.layer = src.layer;
             map[src] = go;
             map[src.transform] = go.transform;
             src.transform.CopyLocalTo(go.transform);

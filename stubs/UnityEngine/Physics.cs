@@ -35,13 +35,12 @@ namespace UnityEngine
     {
         public Vector3 velocity = Vector3.zero;
         public bool isKinematic;
-        public float mass = 1;
 
         public void AddForceAtPosition(Vector3 force, Vector3 position)
         {
             if (!isKinematic)
             {
-                velocity += force / mass * Time.fixedDeltaTime;
+                velocity += force * Time.fixedDeltaTime;
             }
         }
 
@@ -54,7 +53,7 @@ namespace UnityEngine
             {
                 return;
             }
-            velocity += away.normalized * (explosionForce * (1 - distance / explosionRadius) / mass * Time.fixedDeltaTime);
+            velocity += away.normalized * (explosionForce * (1 - distance / explosionRadius) * Time.fixedDeltaTime);
         }
 
         internal override void EngineFixedStep()

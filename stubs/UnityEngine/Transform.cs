@@ -16,7 +16,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentValue; }
-            set { SetParent(value, true); }
         }
 
         public Transform root
@@ -145,22 +144,16 @@ namespace UnityEngine
 
     public partial class RectTransform : Transform
     {
-        public Vector2 anchorMin = Vector2.zero;
         public Vector2 anchorMax = Vector2.one;
-        public Vector2 anchoredPosition = Vector2.zero;
         public Vector2 sizeDelta = Vector2.zero;
-        public Vector2 pivot = new Vector2(0.5f, 0.5f);
 
         internal override void CopyLocalTo(Transform t)
         {
             base.CopyLocalTo(t);
             if (t is RectTransform r)
             {
-                r.anchorMin = anchorMin;
                 r.anchorMax = anchorMax;
-                r.anchoredPosition = anchoredPosition;
                 r.sizeDelta = sizeDelta;
-                r.pivot = pivot;
             }
         }
     }

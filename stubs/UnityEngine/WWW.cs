@@ -2,7 +2,7 @@
 // moment it is made. In the next frame, after the coroutines, the engine waits for the read to
 // end, so the result lands on the main thread at a repeatable frame; `yield return www` waits
 // until then.
-// The texture is sized from the PNG or JPEG header and holds no pixels.
+// The texture is sized from the PNG header and holds no pixels.
 // Not the engine; plain C# for this project.
 using System;
 using System.Collections.Generic;
@@ -73,7 +73,7 @@ namespace UnityEngine
             get { return !done; }
         }
 
-        /// <summary>A new texture of the image's size; null if the data is no PNG or JPEG.</summary>
+        /// <summary>A new texture of the image's size; null if the data is no PNG.</summary>
         public Texture2D texture
         {
             get
@@ -94,24 +94,13 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Width and height from a PNG's IHDR or a JPEG's start-of-frame segment.</summary>
+        /// <summary>Width and height from a PNG's IHDR.</summary>
         private int[] ImageSize()
         {
             byte[] d = data ?? new byte[0];
             if (d.Length >= 24 && d[0] == 0x89 && d[1] == 'P' && d[2] == 'N' && d[3] == 'G')
             {
                 return new[] { d[16] << 24 | d[17] << 16 | d[18] << 8 | d[19], d[20] << 24 | d[21] << 16 | d[22] << 8 | d[23] };
-            }
-            if (d.Length > 3 && d[0] == 0xFF && d[1] == 0xD8)
-            {
-                for (int i = 2; i + 9 < d.Length && d[i] == 0xFF; i += 2 + (d[i + 2] << 8 | d[i + 3]))
-                {
-                    byte marker = d[i + 1];
-                    if (marker >= 0xC0 && marker <= 0xCF && marker != 0xC4 && marker != 0xC8 && marker != 0xCC)
-                    {
-                        return new[] { d[i + 7] << 8 | d[i + 8], d[i + 5] << 8 | d[i + 6] };
-                    }
-                }
             }
             return null;
         }
