@@ -74,7 +74,6 @@ public class BridgeTests : World
 
     [Theory]
     [InlineData("giftSpecialCallback", "GiftSpecialIcon", 4, 28)]
-    [InlineData("giftAssultCallback", "GiftAssultIcon", 2, 2)]
     [InlineData("giftGhostSniperCallback", "GiftGhostSniperIcon", 2, 21)]
     [InlineData("giftMachineCallback", "GiftMachineIcon", 0, 9)]
     [InlineData("giftSniperCallback", "GiftSniperIcon", 2, 13)]

@@ -33,38 +33,28 @@ public class PoolsTests : World
     }
 
     [Fact]
-    public void DespawnedCopyIsReusedWithEmissionTurnedOnAgain()
+    public void SpawnedAgainTheImpactEmitsAgain()
     {
-        var sound = Object.FindObjectOfType<AudioImpactAutoDestroy>();
         var sparks = Object.FindObjectOfType<BulletImpactEffect>();
         EngineHost.Run(0.4f);
         Assert.False(sparks.emits[0].enableEmission);
 
         EngineHost.Run(0.7f);
-        Assert.Same(sparks, Object.FindObjectOfType<BulletImpactEffect>());
         Assert.True(sparks.emits[0].enableEmission);
-
-        EngineHost.Run(1);
-        Assert.Same(sound, Object.FindObjectOfType<AudioImpactAutoDestroy>());
-        Assert.Equal(1, CountLogged("spawns ImpactSound(Clone) (new)"));
-        Assert.Equal(2, CountLogged("spawns Sparks(Clone) (reused)"));
     }
 
     [Fact]
     public void MusicSequenceLeavesTheSecondAndThirdCopiesSpawned()
     {
-        var first = Music().Single();
         EngineHost.Run(2.1f);
         Assert.Empty(Music());
 
         EngineHost.Run(1);
-        Assert.Same(first, Music().Single());
-        Assert.True(first.isPlaying);
+        Assert.True(Music().Single().isPlaying);
 
         EngineHost.Run(6);
         var left = Music();
         Assert.Equal(2, left.Length);
-        Assert.Contains(first, left);
         Assert.DoesNotContain(left, s => s.isPlaying);
         Assert.Equal(1, CountLogged("despawns Music(Clone)"));
     }

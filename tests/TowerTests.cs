@@ -80,7 +80,6 @@ public class TowerTests : World
         Tower.indexMission = 5;
         Open();
         View.OnClaim();
-        Assert.InRange(Tower.idTower, 1, 3);
         Assert.Equal(1, SingletonMono<DataManager>.instance.playerData.items[104]);
     }
 

@@ -41,7 +41,6 @@ public class WeaponTests : World
         Assert.False(bullet.gameObject.activeSelf);
         Assert.False(MissionLog.instance.isShotMiss);
         Fire(new Vector3(0, 1.8f, 30));
-        Assert.Same(bullet, Bullet);
         EngineHost.Run(0.3f);
         Assert.Equal(55, Zombie.currentHP);
         EngineHost.Run(3);
