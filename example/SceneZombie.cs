@@ -59,7 +59,7 @@ public static partial class Scene
         SingletonMono<GameManager>.instance.currentMissionRecord = ConfigManager.configMissionTower.GetRecord(3);
         var wave = new ConfigZombieWaveRecord { Path_Name = "PathZombie", lsPathEnds = new List<string> { "PathNav" } };
         wave.lsEvents.Add(new EventNodeZombie { indexNode_Start = 2, indexNode_Middle = 3, indexNode_End = 4, typeActionNodeZombie = TypeActionNodeZombie.CLIMB });
-        var record = new ConfigZombiesRecord { id = 1, hp = 100, hp_up = 20, damage = 10 };
+        var record = new ConfigZombiesRecord { hp = 100, hp_up = 20, damage = 10 };
         var spawned = Object.Instantiate(prefab).GetComponent<ZombieNormalControl>();
         spawned.name = "Zombie";
         spawned.Settup(wave, record);

@@ -6,7 +6,6 @@ using System;
 [Serializable]
 public class ConfigZombiesRecord
 {
-    public int id;
     public int hp;
     public int hp_up;
     public int damage;
