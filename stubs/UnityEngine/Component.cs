@@ -91,8 +91,8 @@ namespace UnityEngine
 
     public class Coroutine : YieldInstruction
     {
-        internal readonly IEnumerator routine;
         internal readonly string methodName;
+        internal readonly IEnumerator routine;
         internal object waitFor;
         internal float resumeAt;
         internal bool done;
