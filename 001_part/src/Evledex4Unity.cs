@@ -290,7 +290,7 @@ public class Evledex4Unity
     public void ShowVideoIcon(string imgName, string position, int x, int y, int w, int h, bool animation)
     {
         Debug.Log("+++ ShowVideoIcon : " + imgName);
-        if (imgName.Contains("10") || imgName.Contains("11") || imgName.Contains("12") || imgName.Contains("13") || imgName.Contains("14") || imgName.Contains("20") || imgName.Contains("21") || imgName.Contains("22") || imgName.Contains("26") || imgName.Contains("28") || imgName.Contains("29") || imgName.Contains("30"))
+        if (imgName.Contains("10") || imgName.Contains("11") || imgName.Contains("12") || imgName.Contains("13") || imgName.Contains("14") || imgName.Contains("20") || imgName.Contains("21") || imgName.Contains("22") || imgName.Contains("26") || imgName.Contains("23") || imgName.Contains("24") || imgName.Contains("25"))
             isShowPop = true;
         else
             isShowPop = false;
