@@ -53,7 +53,7 @@ public class TowerTests : World
     {
         Tower.indexMission = 5;
         Open();
-        EngineHost.Run(3);
+        EngineHost.Run(3.5f);
         Assert.Equal(-300 + 94 * 4, MarkerY, 2);
         Assert.True(Active("BtnClaim"));
         Assert.False(Active("BtnFight"));

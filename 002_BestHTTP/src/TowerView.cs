@@ -75,7 +75,8 @@ public class TowerView : View
         float timeX = 0;
         btnFight.SetActive(false);
         btnClaim.SetActive(false);
-        // Tweens a throwaway float only to use DOTween as a timer for revealing the buttons.
+        // Tweens a throwaway float only to use DOTween as a timer for revealing the buttons once
+        // the marker has moved and the last reward has appeared.
         DOTween.To(() =>
         {
             return timeX;
@@ -96,7 +97,7 @@ public class TowerView : View
                 btnClaim.SetActive(false);
             }
             ignore.SetActive(false);
-        }).SetDelay(tiemDelay + 0.3f * count);
+        }).SetDelay(tiemDelay + 0.5f * offset + 0.3f * data.dicRewards.Count);
         SingletonMono<MainUIControl>.instance.playerProfileUI.LoadData();
         base.Setup(viewParams);
     }
@@ -189,7 +190,9 @@ public class TowerView : View
             offset = SingletonMono<DataManager>.instance.playerData.towerData.indexMission;
         }
         ignore.SetActive(true);
-        // offset is 0 after the reset, so the marker snaps to the bottom step.
+        // The opening tween may still be running; killed, it cannot move the marker back. offset
+        // is 0 after the reset, so the marker snaps to the bottom step.
+        tw1.Kill(false);
         tw1= transProgess.DOLocalMove(new Vector3(-57f, (-300 + 94 * offset), 0f), 0.5f * offset).OnComplete(() => {
             int count = 0;
             foreach (var item in data.dicRewards)
