@@ -40,6 +40,11 @@ public class DownloadImageManager : SingletonMono<DownloadImageManager>
         catch (Exception e)
         {
             Debug.LogError("@@@@@ Load image: " + e.Message);
+            imageDownloadStatus[url] = DownloadStatus.Failed;
+            if (DownloadImageCallback.ValidateTargetOfCallback(callback))
+            {
+                callback(null, parameters);
+            }
         }
     }
 
@@ -51,12 +56,17 @@ public class DownloadImageManager : SingletonMono<DownloadImageManager>
             yield return new WaitForSeconds(0.1f);
         }
 
-        // Waiters are called only on success; a failed download sends them no callback.
+        // Waiters get the texture on success and null on failure; after Clean they get nothing.
         if (imageDownloadStatus.ContainsKey(url) && imageDownloadStatus[url] == DownloadStatus.Succeeded
             && imageTextures.ContainsKey(url) && imageTextures[url] != null
             && DownloadImageCallback.ValidateTargetOfCallback(callback))
         {
             callback(imageTextures[url], parameters);
+        }
+        else if (imageDownloadStatus.ContainsKey(url) && imageDownloadStatus[url] != DownloadStatus.Succeeded
+            && DownloadImageCallback.ValidateTargetOfCallback(callback))
+        {
+            callback(null, parameters);
         }
     }
 
@@ -109,6 +119,7 @@ public class DownloadImageManager : SingletonMono<DownloadImageManager>
                 }
             }
         }
+        www.Dispose();
     }
 
     public void CleanAll()

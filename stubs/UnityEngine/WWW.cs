@@ -94,6 +94,12 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Releases the read data.</summary>
+        public void Dispose()
+        {
+            data = null;
+        }
+
         /// <summary>Width and height from a PNG's IHDR.</summary>
         private int[] ImageSize()
         {
