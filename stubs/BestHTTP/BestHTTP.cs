@@ -1,4 +1,4 @@
-// Stand-in for the BestHTTP library: only the types its files in 002_BestHTTP name in delegates
+// Stand-in for the BestHTTP library: only the types its files in src/BestHTTP name in delegates
 // and interfaces; nothing calls a member, so they are empty. Not the library.
 namespace BestHTTP
 {
