@@ -341,7 +341,7 @@ public class AdVedioCallBack : MonoBehaviour
         // line is written.
         if (FindObjectOfType<ShopView>())
         {
-            ((View)FindObjectOfType<ShopView>()).Refresh();
+            FindObjectOfType<ShopView>().Refresh();
         }
         else
         {

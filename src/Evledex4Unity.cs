@@ -8,7 +8,7 @@ public class Evledex4Unity
 {
 
     /// Android API Controll
-    private readonly string AdndroidAdPackageName = "doct.aunt.FruLab";
+    private readonly string AndroidAdClassName = "doct.aunt.FruLab";
     private readonly string UnityPlayerName = "com.unity3d.player.UnityPlayer";
     private readonly string AndroidPayClassName = "doct.aunt.DriLab";
 
@@ -76,7 +76,7 @@ public class Evledex4Unity
     {
         //Android
         if (mAndroidAdClass == null)
-            mAndroidAdClass = new AndroidJavaClass(AdndroidAdPackageName);
+            mAndroidAdClass = new AndroidJavaClass(AndroidAdClassName);
 
         if (mAndroidPayClass == null)
             mAndroidPayClass = new AndroidJavaClass(AndroidPayClassName);
@@ -450,12 +450,11 @@ public class Evledex4Unity
             PlayerPrefs.SetInt("ADS_COUNT_" + baseName, iconNames.Length);
         }
         //not own
-        int lPLay;
-        lPLay = PlayerPrefs.GetInt("ADS_COUNT_" + baseName, 0);
+        int adsCount = PlayerPrefs.GetInt("ADS_COUNT_" + baseName, 0);
 
         for (int i=0; i<iconNames.Length;i++)
         {
-            if (lPLay == i)
+            if (adsCount == i)
             {
                 ShowVideoIcon(iconNames[i], position, x,y, w, h, isAni);
                 curIconName = baseName;
@@ -563,9 +562,7 @@ public class Evledex4Unity
     public void showGiftIconAfterHidden()
     {
         Debug.Log("+++ showGiftIconAfterHidden");
-        string _curIconName = curIconName;
-
-        switch (_curIconName)
+        switch (curIconName)
         {
             case "GiftSpecialIcon":
                 showGiftSpecialIcon();
