@@ -56,13 +56,14 @@ public class ZombieNormalControl : ZombieControl
 	void Awake()
 	{
 		dataBiding = GetComponent<ZombieNormalDatabiding>();
-		// Random.Range with ints excludes the max, so ss runs 1..numberModel. With numberModel 10
-		// the index is 1000..10999 and ss is 1..10, loading "nameModel_1" to "nameModel_10".
+		// Random.Range with ints excludes the max, so indexModel runs 1..numberModel. With
+		// numberModel 10 the index is 1000..10999 and indexModel is 1..10, loading "nameModel_1" to
+		// "nameModel_10".
 		var index = UnityEngine.Random.Range(1000, 1000 * (numberModel + 1));
-		var ss = index / 1000;
+		var indexModel = index / 1000;
 		
 		
-		GameObject model = Instantiate(Resources.Load("Enemy/Zombies/Model/" + nameModel + "_" + ss, typeof(GameObject))) as GameObject;
+		GameObject model = Instantiate(Resources.Load("Enemy/Zombies/Model/" + nameModel + "_" + indexModel, typeof(GameObject))) as GameObject;
 		model.transform.SetParent(modelTrans);
 		model.transform.localScale = Vector3.one;
 		model.transform.localPosition = Vector3.zero;
@@ -129,9 +130,9 @@ public class ZombieNormalControl : ZombieControl
 		// Renderer.material gives each zombie its own material copies, so its dissolve does not
 		// fade other zombies. A threshold of 0 starts fully visible.
 		Renderer[] rend = GetComponentsInChildren<Renderer>();
-		foreach (var VARIABLE in rend)
+		foreach (var renderer in rend)
 		{
-			materials.Add(VARIABLE.material);
+			materials.Add(renderer.material);
 		}
 
 		for (int i = 0; i < materials.Count; i++)
@@ -260,8 +261,8 @@ public class ZombieNormalControl : ZombieControl
 			agent.enabled = true;
 			naMove.enabled = true;
 			// lsPathEnds must not be empty. The navigation path starts paused.
-			string namPath = configIngame.lsPathEnds[UnityEngine.Random.Range(0, configIngame.lsPathEnds.Count)];
-			naMove.SetPath(WaypointManager.Paths[namPath]);
+			string namePath = configIngame.lsPathEnds[UnityEngine.Random.Range(0, configIngame.lsPathEnds.Count)];
+			naMove.SetPath(WaypointManager.Paths[namePath]);
 			naMove.ChangeSpeed(speedMoveNavi);
 			UnityEvent evEndPath = naMove.events[naMove.waypoints.Length - 1];
 			evEndPath.AddListener(() => { this.EndPathMesh(); });
@@ -287,11 +288,11 @@ public class ZombieNormalControl : ZombieControl
 			// non-kinematic. The sphere pushes every Rigidbody in range, not only this zombie.
 			dataBiding.isRagdoll = true;
 			Collider[] cols = Physics.OverlapSphere(explosionPos, range);
-			foreach (var VARIABLE in cols)
+			foreach (var col in cols)
 			{
-				if (VARIABLE.GetComponent<Rigidbody>())
+				if (col.GetComponent<Rigidbody>())
 				{
-					VARIABLE.GetComponent<Rigidbody>().AddExplosionForce(force,explosionPos, range, upward);
+					col.GetComponent<Rigidbody>().AddExplosionForce(force,explosionPos, range, upward);
 				}
 			}
 		}
