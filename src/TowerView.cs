@@ -14,7 +14,7 @@ public class TowerView : View
     private ConfigMissionRecord missionRecord;
     private DataMissionTower data;
     private ConfigTowerRecord configTowerRecord;
-    private DG.Tweening.Tweener tw1;
+    private Tweener tweenProgress;
     public List<ItemReward> lsItem;
     private float tiemDelay;
     private int offset;
@@ -40,8 +40,8 @@ public class TowerView : View
         // finished tower.
         data = configTowerRecord.GetListMission()[offset];
         missionRecord = ConfigManager.configMissionTower.GetRecord(data.idMission);
-        TowerViewParam towerView = viewParams as TowerViewParam;
-        if (towerView != null)
+        TowerViewParam towerViewParam = viewParams as TowerViewParam;
+        if (towerViewParam != null)
         {
             tiemDelay = 1f;
         }
@@ -59,7 +59,7 @@ public class TowerView : View
         int count = 0;
         // Marker y is -300 + 94 per step, taking 0.5 s per step; offset 3 gives y = -18 over 1.5
         // s. Offset 0 jumps at once.
-        tw1 = transProgess.DOLocalMove(new Vector3(-57f, (-300 + 94 * offset), 0f), 0.5f*offset).OnComplete(()=> {
+        tweenProgress = transProgess.DOLocalMove(new Vector3(-57f, (-300 + 94 * offset), 0f), 0.5f*offset).OnComplete(()=> {
             foreach (var item in data.dicRewards)
             {
                 // lsItem needs at least as many entries as the mission has rewards. Item n appears
@@ -118,11 +118,11 @@ public class TowerView : View
 
     public override void WalkedOut()
     {
-        if (tw1 != null)
+        if (tweenProgress != null)
         {
             // Kill(false) does not run OnComplete, so rewards are not revealed after the view has
             // left.
-            tw1.Kill(false);
+            tweenProgress.Kill(false);
         }
         SingletonMono<UI3DControl>.instance.Hide();
     }
@@ -192,8 +192,8 @@ public class TowerView : View
         ignore.SetActive(true);
         // The opening tween may still be running; killed, it cannot move the marker back. offset
         // is 0 after the reset, so the marker snaps to the bottom step.
-        tw1.Kill(false);
-        tw1= transProgess.DOLocalMove(new Vector3(-57f, (-300 + 94 * offset), 0f), 0.5f * offset).OnComplete(() => {
+        tweenProgress.Kill(false);
+        tweenProgress = transProgess.DOLocalMove(new Vector3(-57f, (-300 + 94 * offset), 0f), 0.5f * offset).OnComplete(() => {
             int count = 0;
             foreach (var item in data.dicRewards)
             {
