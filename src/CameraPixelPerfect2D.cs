@@ -6,7 +6,7 @@ using UnityEngine;
 [ExecuteInEditMode]
 public class CameraPixelPerfect2D : MonoBehaviour
 {
-    Camera mainaCamera;
+    Camera mainCamera;
     public float hight = 640;
     float scale;
 
@@ -18,7 +18,7 @@ public class CameraPixelPerfect2D : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        mainaCamera = gameObject.GetComponent<Camera>();
+        mainCamera = gameObject.GetComponent<Camera>();
         // The inspector value is replaced by the real screen height.
         hight = Screen.height;
         UpdateCamera();
@@ -29,6 +29,6 @@ public class CameraPixelPerfect2D : MonoBehaviour
         // Orthographic size is half the view height, so 1080 px gives 5.4 and one world unit spans
         // 100 pixels.
         scale = hight / 200;
-        mainaCamera.orthographicSize = scale;
+        mainCamera.orthographicSize = scale;
     }
 }

@@ -101,7 +101,7 @@ public class HighlightNearestFace : MonoBehaviour
 		}
 
 		// A face with no distinct indices would make this 0/0 and give NaN.
-		float c = (float)face.distinctIndices.Length;
+		float c = face.distinctIndices.Length;
 		v.x /= c; v.y /= c; v.z /= c;
 
 		return v;
