@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 25: the example's PoolBulletPlayer with the audio spawner and its music, the
+/// <summary>The example's PoolBulletPlayer with the audio spawner and its music, the
 /// particle spawner and the two impact effects that return by themselves.</summary>
 public class PoolsTests : World
 {
