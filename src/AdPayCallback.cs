@@ -20,15 +20,15 @@ public class AdPayCallback : MonoBehaviour
         Debug.Log("+++AdPayCallback handleResult: " + result);
         if (!string.IsNullOrEmpty(result))
         {
-            var temp = result.Split(',');
-            if (temp[0].Equals("1"))
+            var parts = result.Split(',');
+            if (parts[0].Equals("1"))
             {
-                Debug.Log("+++AdPayCallback payid : " + temp[1]);
-                Debug.Log("+++AdPayCallback payStr : " + temp[2]);
+                Debug.Log("+++AdPayCallback payid : " + parts[1]);
+                Debug.Log("+++AdPayCallback payStr : " + parts[2]);
 
                 if (callback != null)
                 {
-                    callback(int.Parse(temp[1]));
+                    callback(int.Parse(parts[1]));
                     callback = null;
                 }
             }
