@@ -22,8 +22,8 @@ public class UnityAdsManager : SingletonMono<UnityAdsManager>
     }
 
     /// <summary>
-    /// Shows through EvleDex rather than Unity Ads, and the caller always receives true once the
-    /// registered callback fires.
+    /// Shows through Evledex4Unity rather than Unity Ads, and the caller always receives true once
+    /// the registered callback fires.
     /// </summary>
     public void ShowRewardedVideo(System.Action<bool> callback)
     {
